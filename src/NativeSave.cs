@@ -11,6 +11,7 @@ public class NativeSave {
         // Fills the jagged array in place, so worldsUnlock must already exist from the JSON with
         // at least as many worlds and levels as the saved text holds. An empty or unparsable entry
         // becomes 0.
+        if (playerData == null) return null;
         deserializeWorldLevel(worldSaved, playerData.worldsUnlock);
 		return playerData;
 	}

@@ -86,7 +86,7 @@ namespace UnityEngine
 
 		public static string ToJson(object obj) { return JsonSerializer.Serialize(obj, obj.GetType(), options); }
 
-		public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
+		public static T FromJson<T>(string json) { return json == "" ? default : JsonSerializer.Deserialize<T>(json, options); }
 	}
 
 	public class ExecuteInEditMode : Attribute { }

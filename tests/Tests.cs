@@ -78,6 +78,11 @@ public class Tests
 	[Fact]
 	public void EmptyOrUnparsableLevelLoadsAsZero()
 	{
+		// First launch: nothing saved yet.
+		PlayerPrefs.SetString("playerdata", "");
+		PlayerPrefs.SetString("worldLevel", "");
+		Assert.Null(NativeSave.CloudServicesGetData());
+
 		NativeSave.CloudServicesSetData(new PlayerData { worldsUnlock = new[] { new[] { 5, 5 }, new[] { 5, 5 } } });
 		PlayerPrefs.SetString("worldLevel", "1,;x,1");
 		Assert.Equal(new[] { new[] { 1, 0 }, new[] { 0, 1 } }, NativeSave.CloudServicesGetData().worldsUnlock);
