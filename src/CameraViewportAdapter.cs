@@ -47,9 +47,9 @@ public class CameraViewportAdapter : MonoBehaviour
         // Fraction of screen height left above the banner; a 100-pixel banner on a 2000-pixel
         // screen gives 0.95.
         float viewPortHeight = (Screen.height - bannerHeight) / Screen.height;
-        float viewPortWidth = (float)Screen.safeArea.width / (float)Screen.width;
-        float viewPortH = (float)(Screen.height - Screen.safeArea.height) / (float)Screen.height;
-        float viewPortL = ((float)Screen.width - (float)Screen.safeArea.width) / (float)Screen.width / 2f;
+        float viewPortWidth = Screen.safeArea.width / Screen.width;
+        float viewPortH = (Screen.height - Screen.safeArea.height) / Screen.height;
+        float viewPortL = (Screen.width - Screen.safeArea.width) / Screen.width / 2f;
         // The larger inset is used as the height cut and the smaller as the left margin; when the
         // side inset is bigger, the two values swap.
         if (viewPortL > viewPortH)
@@ -64,12 +64,12 @@ public class CameraViewportAdapter : MonoBehaviour
         {
             // The viewport starts at the banner top and its height also loses the safe-area inset,
             // so the camera sits between banner and notch.
-            Camera.rect = new Rect(viewPortL, bannerHeight / (float)Screen.height + offset, viewPortWidth, viewPortHeight - viewPortH);
+            Camera.rect = new Rect(viewPortL, bannerHeight / Screen.height + offset, viewPortWidth, viewPortHeight - viewPortH);
         }
         else
         {
             // The background camera fills the full width and only moves up by the banner height.
-            Camera.rect = new Rect(0, bannerHeight / (float)Screen.height, 1, viewPortHeight);
+            Camera.rect = new Rect(0, bannerHeight / Screen.height, 1, viewPortHeight);
         }
     }
 
