@@ -59,12 +59,11 @@ public class CameraViewportAdapter : MonoBehaviour
             viewPortL = viewPortTemp;
         }
 
-        float offset = 0;
         if (Camera.tag != "BackgroundCamera")
         {
             // The viewport starts at the banner top and its height also loses the safe-area inset,
             // so the camera sits between banner and notch.
-            Camera.rect = new Rect(viewPortL, bannerHeight / Screen.height + offset, viewPortWidth, viewPortHeight - viewPortH);
+            Camera.rect = new Rect(viewPortL, bannerHeight / Screen.height, viewPortWidth, viewPortHeight - viewPortH);
         }
         else
         {
