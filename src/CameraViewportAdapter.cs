@@ -77,9 +77,9 @@ public class CameraViewportAdapter : MonoBehaviour
         BANNERHEIGHT = _bannerHeight;
         // Only adapters in the scene at this call are updated.
         var cameraViewportAdapters = FindObjectsOfType<CameraViewportAdapter>();
-        foreach (var camera in cameraViewportAdapters)
+        foreach (var cameraViewportAdapter in cameraViewportAdapters)
         {
-            camera.BannerHeight = BANNERHEIGHT;
+            cameraViewportAdapter.BannerHeight = BANNERHEIGHT;
         }
     }
 
