@@ -33,11 +33,15 @@ Console.WriteLine("saved worldLevel: " + PlayerPrefs.GetString("worldLevel"));
 Console.WriteLine("loaded worlds: " + NativeSave.serializeWorldLevel(NativeSave.CloudServicesGetData().worldsUnlock));
 return 0;
 
-static GameObject MakeCamera(string tag)
+public partial class Program
 {
-	GameObject camera = new GameObject { tag = tag };
-	camera.AddComponent<Camera>();
-	camera.AddComponent<CameraViewportAdapter>();
-	camera.SendMessage("Start");
-	return camera;
+	// Also used by the tests, so they join cameras as the start does.
+	public static GameObject MakeCamera(string tag)
+	{
+		GameObject camera = new GameObject { tag = tag };
+		camera.AddComponent<Camera>();
+		camera.AddComponent<CameraViewportAdapter>();
+		camera.SendMessage("Start");
+		return camera;
+	}
 }

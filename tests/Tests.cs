@@ -5,15 +5,6 @@ using Xunit;
 // One class: the engine stand-in's scene, Screen and PlayerPrefs are shared statics.
 public class Tests
 {
-	static GameObject MakeCamera(string tag)
-	{
-		GameObject camera = new GameObject { tag = tag };
-		camera.AddComponent<Camera>();
-		camera.AddComponent<CameraViewportAdapter>();
-		camera.SendMessage("Start");
-		return camera;
-	}
-
 	static void SetScreen(int width, int height, float safeWidth, float safeHeight)
 	{
 		Screen.width = width;
@@ -32,8 +23,8 @@ public class Tests
 	{
 		SetScreen(1000, 2000, 1000, 1900);
 		CameraViewportAdapter.UpdateAllCameraBannerHeight(100);
-		GameObject camera = MakeCamera(null);
-		GameObject backgroundCamera = MakeCamera("BackgroundCamera");
+		GameObject camera = Program.MakeCamera(null);
+		GameObject backgroundCamera = Program.MakeCamera("BackgroundCamera");
 		AssertRect(camera, 0, 0.05f, 1, 0.90f);
 		AssertRect(backgroundCamera, 0, 0.05f, 1, 0.95f);
 
@@ -50,19 +41,19 @@ public class Tests
 	{
 		SetScreen(1000, 2000, 1000, 2000);
 		CameraViewportAdapter.UpdateAllCameraBannerHeight(0);
-		GameObject existing = MakeCamera(null);
+		GameObject existing = Program.MakeCamera(null);
 		CameraViewportAdapter.UpdateAllCameraBannerHeight(200);
 		AssertRect(existing, 0, 0, 1, 1);
 		existing.SendMessage("LateUpdate");
 		AssertRect(existing, 0, 0.1f, 1, 0.9f);
-		AssertRect(MakeCamera(null), 0, 0.1f, 1, 0.9f);
+		AssertRect(Program.MakeCamera(null), 0, 0.1f, 1, 0.9f);
 	}
 
 	[Fact]
 	public void EveryCanvasScalerMatchesHalfWidthHalfHeight()
 	{
 		CanvasScaler[] canvasScalers = { new GameObject().AddComponent<CanvasScaler>(), new GameObject().AddComponent<CanvasScaler>() };
-		MakeCamera(null).GetComponent<CameraViewportAdapter>().updateAllCanvasScaler();
+		Program.MakeCamera(null).GetComponent<CameraViewportAdapter>().updateAllCanvasScaler();
 		Assert.All(canvasScalers, canvasScaler => Assert.Equal(0.5f, canvasScaler.matchWidthOrHeight));
 	}
 
